@@ -2,7 +2,6 @@
  * The modal dialog that FormatEditor opens: a text box where the user types a format string, and
  * OK and Cancel buttons that close it. Format is the text in the box.
  */
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 
