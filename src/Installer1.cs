@@ -61,9 +61,10 @@ namespace quavonor.ActiveTables
 
 			noDevEnv();
 
+			EnvDTE.DTE dte = null;
 			try {
 				// First we get a DTE instance of Visual Studio .NET
-				EnvDTE.DTE dte = new EnvDTE.DTEClass();
+				dte = new EnvDTE.DTEClass();
 
 				// Open the toolbox
 				dte.ExecuteCommand("View.PropertiesWindow", "");
@@ -121,6 +122,9 @@ namespace quavonor.ActiveTables
 			}
 			catch (Exception Ex) {
 				Console.WriteLine("Error to install in EnvDte:\n{0}", Ex.Message);
+				// A step after the DTE instance started failed: close it, so no Visual Studio stays running.
+				if (dte != null)
+					dte.Quit();
 			}
 		}
 
@@ -129,9 +133,10 @@ namespace quavonor.ActiveTables
 
 			noDevEnv();
 
+			EnvDTE.DTE dte = null;
 			try {
 				// First we get a DTE instance of Visual Studio .NET
-				EnvDTE.DTE dte = new EnvDTE.DTEClass();
+				dte = new EnvDTE.DTEClass();
 
 				// Open the toolbox
 				EnvDTE.Window w = dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox);
@@ -149,6 +154,9 @@ namespace quavonor.ActiveTables
 			}
 			catch (Exception Ex) {
 				Console.WriteLine("Error to uninstall from EnvDte:\n{0}", Ex.Message);
+				// A step after the DTE instance started failed: close it, so no Visual Studio stays running.
+				if (dte != null)
+					dte.Quit();
 			}
 		}
 	}
