@@ -74,14 +74,14 @@ namespace quavonor.ActiveTables
 				// Remove old controls
 				int iDeletedControls = 0;
 				foreach (ToolBoxTab myTab in objTB.ToolBoxTabs) {
-					foreach (ToolBoxItem FX in myTab.ToolBoxItems) {
-						switch (FX.Name) {
+					foreach (ToolBoxItem myItem in myTab.ToolBoxItems) {
+						switch (myItem.Name) {
 							case "Atb":
 							case "Cbo":
 							case "Chk":
 							case "Dtp":
 							case "LabelExtender":
-								FX.Delete();
+								myItem.Delete();
 								iDeletedControls++;
 							break;
 						}
@@ -89,31 +89,31 @@ namespace quavonor.ActiveTables
 				}
 
 				// See if the tab already exists
-				ToolBoxTab objBlueTab;
+				ToolBoxTab objToolbarTab;
 				// Item throws when no tab has this name, so the catch creates the tab instead.
 				try {
-					objBlueTab = objTB.ToolBoxTabs.Item(sToolbarName);
+					objToolbarTab = objTB.ToolBoxTabs.Item(sToolbarName);
 				} catch {
 					// Tab doesn't exist, create a new one
-					objBlueTab = objTB.ToolBoxTabs.Add(sToolbarName);
+					objToolbarTab = objTB.ToolBoxTabs.Add(sToolbarName);
 				}
 
 				// Focus the tab
-				objBlueTab.Activate();
+				objToolbarTab.Activate();
 
 				// Counted before adding, so the difference printed below is the number added: for
 				// example 3 items before and 8 after reports 5.
-				int iAddedControls;
+				int iControlsBefore;
 
 				// Add new controls
-				iAddedControls = objBlueTab.ToolBoxItems.Count;
+				iControlsBefore = objToolbarTab.ToolBoxItems.Count;
 				// Load current Assembly and add all UserControls
-				objBlueTab.ToolBoxItems.Add("", GetType().Assembly.Location, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
+				objToolbarTab.ToolBoxItems.Add("", GetType().Assembly.Location, vsToolBoxItemFormat.vsToolBoxItemFormatDotNETComponent);
 
-				Console.WriteLine("{0} items deleted, {1} items added", iDeletedControls, (objBlueTab.ToolBoxItems.Count - iAddedControls));
+				Console.WriteLine("{0} items deleted, {1} items added", iDeletedControls, (objToolbarTab.ToolBoxItems.Count - iControlsBefore));
 
 				// Release the COM-DTE-Object
-				objBlueTab = null;
+				objToolbarTab = null;
 				w = null;
 				objTB = null;
 				// Closes the DTE instance created above.
