@@ -75,11 +75,11 @@ namespace quavonor.ActiveTables {
 				// Default is emitted as the static field, so generated code keeps that meaning
 				// instead of a bare -1.
 				if (m == Measure.Default) {
-					FieldInfo info = typeof(Measure).GetField("Default");
-					return new InstanceDescriptor(info, new object[0]);
+					FieldInfo field = typeof(Measure).GetField("Default");
+					return new InstanceDescriptor(field, new object[0]);
 				}
-				ConstructorInfo info2 = typeof(Measure).GetConstructor(new Type[] { typeof(int) });
-				return new InstanceDescriptor(info2, new object[] { m.Value });
+				ConstructorInfo ctor = typeof(Measure).GetConstructor(new Type[] { typeof(int) });
+				return new InstanceDescriptor(ctor, new object[] { m.Value });
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
 		}
